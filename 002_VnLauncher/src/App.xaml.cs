@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using Hardcodet.Wpf.TaskbarNotification;
+using H.NotifyIcon;
 using VnLauncher.Common;
 using VnLauncher.Common.Data;
 
@@ -23,10 +23,12 @@ namespace VnLauncher
         private void Init()
         {
             GlobalContext.LoadPreferenceData();
+            FileSyncer.Instance.Start();
 
             // Taken from the merged NotifyIconResource dictionary; AppModel as DataContext lets
             // its Show command bind.
             NotifyIcon = (TaskbarIcon)FindResource("tbiNotifyIcon");
+            NotifyIcon.ForceCreate();
             NotifyIcon.DataContext = AppModel.Instance;
 
             AppModel.Instance.Init();

@@ -16,6 +16,9 @@ namespace VnLauncher.Views
         public MainWindow()
         {
             InitializeComponent();
+            btnConnectBind.OnButtonClicked = btnConnectBind_Click;
+            btnSuccessOk.OnButtonClicked = btnSuccessOk_Click;
+            ppAdbDeviceInfo.CustomPopupPlacementCallback = CustomToolTipPlacementCallback;
         }
 
         private void ddlAdbDevices_InfoIconMouseEnter(object sender, VnLauncher.Views.UserControls.Common.InfoIconMouseEventArgs e)

@@ -28,6 +28,7 @@ namespace VnLauncher.Views
             {
                 FileList = fileList
             };
+            btnExport.OnButtonClicked = btnExport_Click;
         }
 
         public void btnExport_Click()

@@ -23,6 +23,8 @@ namespace VnLauncher.Views
             // The model is created by the XAML DataContext, so this must follow
             // InitializeComponent.
             _model = this.DataContext as SettingWindowModel;
+            btnSave.OnButtonClicked = btnSave_Click;
+            btnCancel.OnButtonClicked = btnCancel_Click;
         }
 
         public void btnBrowseStorageDirectory_Click()
@@ -78,12 +80,12 @@ namespace VnLauncher.Views
         {
             // Opens the import folder in Explorer under the directory currently shown, even if it
             // is not saved yet.
-            Process.Start(FileHelper.FetchWinImportDir(_model.ParentDirectory));
+            Process.Start("explorer.exe", FileHelper.FetchWinImportDir(_model.ParentDirectory));
         }
 
         private void btnBrowseWindowsExportDirectory_Click(object sender, MouseButtonEventArgs e)
         {
-            Process.Start(FileHelper.FetchWinExportDir(_model.ParentDirectory));
+            Process.Start("explorer.exe", FileHelper.FetchWinExportDir(_model.ParentDirectory));
         }
     }
 }

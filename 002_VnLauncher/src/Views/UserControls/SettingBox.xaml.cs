@@ -71,7 +71,7 @@ namespace VnLauncher.Views.UserControls
                 filePath = FetchWindowsFilePath();
                 window.Close();
             };
-            window.Show();
+            window.ShowDialog();
 
 
             if (!string.IsNullOrEmpty(filePath))

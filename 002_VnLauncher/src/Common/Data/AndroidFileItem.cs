@@ -1,0 +1,7 @@
+namespace VnLauncher.Common.Data
+{
+    public class AndroidFileItem
+    {
+        public string FileName { get; set; }
+    }
+}
