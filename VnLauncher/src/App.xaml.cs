@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using H.NotifyIcon;
+using Product;
 using VnLauncher.Common;
 using VnLauncher.Common.Data;
 
@@ -8,7 +9,7 @@ namespace VnLauncher
 {
     public partial class App : Application
     {
-        private static System.Threading.Mutex _mutext;
+        private static System.Threading.Mutex _mutex;
         private const string UniqueAppName = "VnWindowsEmulatorLauncher";
 
         public TaskbarIcon NotifyIcon { get; set; }
@@ -17,7 +18,7 @@ namespace VnLauncher
         {
             // Logging is configured before anything else so every later step can log.
             Logger.Configure("VN", FileHelper.FetchLogDirectory());
-            Logger.Info("starting VN Launcher 1.1.0.8, " + SystemHelper.GetOsVersionString());
+            Logger.Info("starting VN Launcher " + ProductInfo.AppVersion + ", " + SystemHelper.GetOsVersionString());
         }
 
         private void Init()
@@ -40,7 +41,7 @@ namespace VnLauncher
             bool createdNew;
             // A named mutex held in a static field for the process lifetime; a second launch finds
             // it and exits silently.
-            _mutext = new System.Threading.Mutex(true, UniqueAppName, out createdNew);
+            _mutex = new System.Threading.Mutex(true, UniqueAppName, out createdNew);
             if (!createdNew)
                 //app is already running! Exiting the application
                 return;
