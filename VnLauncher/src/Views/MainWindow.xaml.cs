@@ -41,7 +41,7 @@ namespace VnLauncher.Views
             return WpfHelper.TooltipPlacementCenterTopOfTarget(popupSize, targetSize, offset);
         }
 
-        private void lvAdbDevices_Loaded(object sender, RoutedEventArgs e)
+        private void ddlAdbDevices_Loaded(object sender, RoutedEventArgs e)
         {
             // Selects the first device so there is a default when the list loads; an empty list is
             // left alone.

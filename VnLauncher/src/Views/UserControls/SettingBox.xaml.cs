@@ -24,9 +24,7 @@ namespace VnLauncher.Views.UserControls
             // Dismisses the tray menu first so it does not stay open over the new window.
             DismissContextMenu?.Invoke(this, EventArgs.Empty);
 
-            SettingWindow window = new()
-            {
-            };
+            SettingWindow window = new();
             window.Show();
         }
 
